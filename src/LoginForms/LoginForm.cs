@@ -1,0 +1,151 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace LoginForms
+{
+	internal class LoginForm : Form
+	{
+		private void OkButton_Click(object sender, EventArgs e)
+		{
+			string input = ((string)GetControlText(inputTextBox)).Trim();
+			if (AreStringsEqual(input, ""))
+			{
+				MessageBox.Show(promptLabel.Text + StringResources.Strings.UwqqFaZAWN(3448));
+				return;
+			}
+			if (PrimaryValidator != null && PrimaryValidator(input))
+			{
+				base.DialogResult = DialogResult.OK;
+				return;
+			}
+			if (FallbackValidator != null && FallbackValidator(input))
+			{
+				base.DialogResult = DialogResult.OK;
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.promptLabel = new Label();
+			this.inputTextBox = new TextBox();
+			this.okButton = new Button();
+			this.SuspendLayout();
+			this.promptLabel.AutoSize = true;
+			SetControlLocation(this.promptLabel, new Point(21, 22));
+			this.promptLabel.Name = StringResources.Strings.UwqqFaZAWN(374);
+			this.promptLabel.Size = new Size(41, 12);
+			this.promptLabel.TabIndex = 0;
+			SetControlText(this.promptLabel, StringResources.Strings.UwqqFaZAWN(2370));
+			this.inputTextBox.Location = new Point(84, 19);
+			this.inputTextBox.Name = StringResources.Strings.UwqqFaZAWN(3460);
+			this.inputTextBox.Size = new Size(199, 21);
+			this.inputTextBox.TabIndex = 1;
+			this.okButton.Location = new Point(130, 55);
+			this.okButton.Name = StringResources.Strings.UwqqFaZAWN(3022);
+			this.okButton.Size = new Size(75, 23);
+			this.okButton.TabIndex = 2;
+			this.okButton.Text = StringResources.Strings.UwqqFaZAWN(3478);
+			SetUseVisualStyleBackColor(this.okButton, true);
+			this.okButton.Click += this.OkButton_Click;
+			this.AutoScaleDimensions = new SizeF(6f, 12f);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			SetFormClientSize(this, new Size(315, 90));
+			AddControl(this.Controls, this.okButton);
+			this.Controls.Add(this.inputTextBox);
+			this.Controls.Add(this.promptLabel);
+			this.MaximizeBox = false;
+			SetMinimizeBox(this, false);
+			SetControlName(this, StringResources.Strings.UwqqFaZAWN(3486));
+			this.ShowIcon = false;
+			this.StartPosition = FormStartPosition.CenterParent;
+			SetControlText(this, StringResources.Strings.UwqqFaZAWN(3500));
+			ResumeControlLayout(this, false);
+			this.PerformLayout();
+		}
+
+		internal static void SetControlText(object control, object text)
+		{
+			((Control)control).Text = (string)text;
+		}
+
+		internal static bool IsInstanceNull()
+		{
+			return LoginForm.instance == null;
+		}
+
+		internal static LoginForm GetInstance()
+		{
+			return LoginForm.instance;
+		}
+
+		internal static object GetControlText(object control)
+		{
+			return ((Control)control).Text;
+		}
+
+		internal static bool AreStringsEqual(object left, object right)
+		{
+			return (string)left == (string)right;
+		}
+
+		internal static void SetControlLocation(object control, Point location)
+		{
+			((Control)control).Location = location;
+		}
+
+		internal static void SetUseVisualStyleBackColor(object button, bool value)
+		{
+			((ButtonBase)button).UseVisualStyleBackColor = value;
+		}
+
+		internal static void SetFormClientSize(object form, Size size)
+		{
+			((Form)form).ClientSize = size;
+		}
+
+		internal static void AddControl(object controls, object control)
+		{
+			((Control.ControlCollection)controls).Add((Control)control);
+		}
+
+		internal static void SetMinimizeBox(object form, bool value)
+		{
+			((Form)form).MinimizeBox = value;
+		}
+
+		internal static void SetControlName(object control, object name)
+		{
+			((Control)control).Name = (string)name;
+		}
+
+		internal static void ResumeControlLayout(object control, bool performLayout)
+		{
+			((Control)control).ResumeLayout(performLayout);
+		}
+
+		public Func<string, bool> PrimaryValidator;
+
+		public Func<string, bool> FallbackValidator;
+
+		private IContainer components;
+
+		private Label promptLabel;
+
+		private TextBox inputTextBox;
+
+		private Button okButton;
+
+		private static LoginForm instance;
+	}
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Reflection;
+
+namespace MetadataResolution
+{
+	internal class DelegateBinder
+	{
+		internal static void BindDelegates(int typemdt)
+		{
+			Type type = ResolveTypeByToken(DelegateBinder.OwnerModule, 33554432 + typemdt);
+			FieldInfo[] fields = type.GetFields();
+			for (int i = 0; i < fields.Length; i++)
+			{
+				FieldInfo fieldInfo = fields[i];
+				MethodInfo methodInfo = (MethodInfo)ResolveMethodByToken(DelegateBinder.OwnerModule, fieldInfo.MetadataToken + 100663296);
+				fieldInfo.SetValue(null, (MulticastDelegate)CreateDelegateFromMethod(type, methodInfo));
+			}
+		}
+
+		public DelegateBinder()
+		{
+			EnsureInitialized();
+		}
+
+		static DelegateBinder()
+		{
+			App.Tasks.NoOpRunner.Execute();
+			DelegateBinder.OwnerModule = TypeOf(typeof(DelegateBinder).TypeHandle).Assembly.ManifestModule;
+		}
+
+		internal static Type ResolveTypeByToken(object module, int token)
+		{
+			return ((Module)module).ResolveType(token);
+		}
+
+		internal static object ResolveMethodByToken(object module, int token)
+		{
+			return ((Module)module).ResolveMethod(token);
+		}
+
+		internal static object CreateDelegateFromMethod(Type type, object method)
+		{
+			return Delegate.CreateDelegate(type, (MethodInfo)method);
+		}
+
+		internal static bool IsInstanceNull()
+		{
+			return DelegateBinder.instance == null;
+		}
+
+		internal static DelegateBinder GetInstance()
+		{
+			return DelegateBinder.instance;
+		}
+
+		internal static void EnsureInitialized()
+		{
+			App.Tasks.NoOpRunner.Execute();
+		}
+
+		internal static Type TypeOf(RuntimeTypeHandle handle)
+		{
+			return Type.GetTypeFromHandle(handle);
+		}
+
+		internal static Module OwnerModule;
+
+		private static DelegateBinder instance;
+
+		internal delegate void BindingAction(object o);
+	}
+}
