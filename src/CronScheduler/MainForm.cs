@@ -411,6 +411,40 @@ namespace CronScheduler
             // for its next 30 run times. Nothing is saved or added to CronManager.
             ICron cron = Config.GetICron();
             cron.CronEnable = true;
+            this.ReadEditors(cron);
+            List<DateTime> nextRuns = CronManager.GetNextRunTime(cron, 30);
+            StringBuilder builder = new StringBuilder();
+            foreach (DateTime time in nextRuns)
+            {
+                builder.Append(time.ToString()).Append(GetText(0));
+            }
+            MessageBox.Show(builder.ToString().TrimEnd(), GetText(2670));
+        }
+
+        /// <summary>
+        /// Saves the editors' values into every selected cron, stopping at the first failed save.
+        /// </summary>
+        private void iyaUGf1tP3(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in this.cronListView.SelectedItems)
+            {
+                ICron cron = item.Tag as ICron;
+                cron.CronEnable = this.enabledCheckBox.Checked;
+                this.ReadEditors(cron);
+                if (!cron.UpdateCron())
+                {
+                    MessageBox.Show(cron.Error);
+                    return;
+                }
+                this.UpdateCronItem(item, cron);
+            }
+        }
+
+        /// <summary>
+        /// Writes the type, interval, date range and day window from the editors into the cron.
+        /// </summary>
+        private void ReadEditors(ICron cron)
+        {
             if (this.typeDayRadioButton.Checked)
             {
                 cron.CronType = CronType.Day;
@@ -432,13 +466,6 @@ namespace CronScheduler
             cron.Interval = (int)this.intervalUpDown.Value;
             cron.FirstStart = this.firstStartPicker.Value;
             cron.LastEnd = this.lastEndPicker.Value;
-            List<DateTime> nextRuns = CronManager.GetNextRunTime(cron, 30);
-            StringBuilder builder = new StringBuilder();
-            foreach (DateTime time in nextRuns)
-            {
-                builder.Append(time.ToString()).Append(GetText(0));
-            }
-            MessageBox.Show(builder.ToString().TrimEnd(), GetText(2670));
         }
 
         private void RefreshTimer_Tick(object sender, EventArgs e)

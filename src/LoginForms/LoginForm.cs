@@ -7,6 +7,14 @@ namespace LoginForms
 {
 	internal class LoginForm : Form
 	{
+		public LoginForm(string title, string prompt, string text)
+		{
+			InitializeComponent();
+			SetControlText(this, title);
+			SetControlText(promptLabel, prompt);
+			SetControlText(inputTextBox, text);
+		}
+
 		private void OkButton_Click(object sender, EventArgs e)
 		{
 			string input = ((string)GetControlText(inputTextBox)).Trim();

@@ -1,0 +1,9 @@
+namespace App.Tasks
+{
+    internal static class NoOpRunner
+    {
+        internal static void Execute()
+        {
+        }
+    }
+}
