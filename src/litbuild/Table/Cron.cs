@@ -7,7 +7,7 @@ namespace litbuild.Table
         public int CronId { get; set; }
         public int JobId { get; set; }
         public string CronGroup { get; set; } = string.Empty;
-        public bool CronEnable { get; set; }
+        public bool CronEnable { get; set; } = true;
         public CronType CronType { get; set; }
         public int Interval { get; set; }
         public DateTime FirstStart { get; set; }
