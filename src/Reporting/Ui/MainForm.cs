@@ -1,7 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using litbuild;
+using litbuild.Table;
+using litbuild.Utility;
 using StringResources;
 
 namespace Reporting.Ui {
@@ -32,12 +36,23 @@ namespace Reporting.Ui {
 
       public MainForm() {
         InitializeComponent();
+        comboBox.DisplayMember = nameof( IJob.JobName);
+        comboBox.Items.AddRange( JobManager.JobList.Values.ToArray());
       }
 
     private void splitContainerPanel1_Paint( object o, PaintEventArgs v) {
       }
 
     private void buttonQuery_Click( object o, EventArgs v) {
+      listView.Items.Clear();
+      IJob chosen = comboBox.SelectedItem as IJob;
+      foreach ( Stats stats in Stats.Query( chosen?.JobId, dateTimePickerStart.Value, dateTimePickerEnd.Value)) {
+        JobManager.JobList.TryGetValue( stats.JobId, out IJob job);
+        listView.Items.Add( new ListViewItem( new[] {
+          stats.StatsId.ToString(), stats.JobId.ToString(), job?.JobName, stats.CronId.ToString(),
+          stats.StartTime.ToString( Strings.Get( 622)), stats.EndTime.ToString( Strings.Get( 622)),
+          EnumName.GetJobStatus( RunManager.GetJobStatus( stats.JobId)) }));
+      }
       }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace litbuild.Table
 {
@@ -25,6 +26,26 @@ namespace litbuild.Table
                 Error = ex.Message;
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The run records whose StartTime lies from the day of from through the day of to, of the
+        /// job, or of every job when jobId is null, newest first.
+        /// </summary>
+        public static List<Stats> Query(int? jobId, DateTime from, DateTime to)
+        {
+            var records = new List<Stats>();
+            DbConfig.Read("SELECT StatsId, JobId, CronId, StartTime, EndTime FROM Stats"
+                + " WHERE StartTime >= @p0 AND StartTime < @p1 AND (@p2 IS NULL OR JobId = @p2) ORDER BY StartTime DESC",
+                row => records.Add(new Stats
+                {
+                    StatsId = row.GetInt32(0),
+                    JobId = row.GetInt32(1),
+                    CronId = row.GetInt32(2),
+                    StartTime = row.GetDateTime(3),
+                    EndTime = row.GetDateTime(4)
+                }), from.Date, to.Date.AddDays(1), jobId);
+            return records;
         }
     }
 }
