@@ -48,6 +48,9 @@ public class PlanFormTests
         Assert.Equal(new[] { "Backup", "Report" }, list.Items.Cast<ListViewItem>().Select(row => row.SubItems[2].Text));
         Assert.Equal(DateTime.Now.AddHours(2).ToString("yyyy-MM-dd HH"), list.Items[1].SubItems[6].Text.Substring(0, 13));
 
+        list.Items[1].Selected = true;
+        list.Items[1].Selected = false;
+        Assert.True(Ui.Get<ToolStripMenuItem>(form, "addCronMenuItem").Enabled);
         list.Items[0].Selected = true;
         Ui.Click(form, "DeleteCronMenuItem_Click");
         Assert.True(form.RenameGroup("Hourly"));
@@ -108,7 +111,7 @@ public class DialogTests
 {
     public DialogTests()
     {
-        TestDb.Open(nameof(DialogTests), "Backup", "Report");
+        TestDb.Open(nameof(DialogTests), "Backup", "Report" + StringResources.Strings.UwqqFaZAWN(36) + "daily");
     }
 
     [Fact]
@@ -122,9 +125,9 @@ public class DialogTests
         Assert.StartsWith("Report", tree.Nodes.Cast<TreeNode>().Single().Text);
         Ui.Get<CheckBox>(picker, "showAllCheckBox").Checked = true;
         Assert.Equal(2, tree.Nodes.Count);
-        tree.Nodes[0].Checked = true;
+        tree.Nodes[0].Checked = tree.Nodes[1].Checked = true;
         Ui.Click(picker, "OkButton_Click");
-        Assert.Equal(new[] { 1 }, ids);
+        Assert.Equal(new[] { 1, 2 }, ids);
     }
 
     [Fact]

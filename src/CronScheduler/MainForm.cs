@@ -112,6 +112,7 @@ namespace CronScheduler
             // TryAddGroup's true or false decides whether the dialog accepts the name.
             form.PrimaryValidator = (Func<string, bool>)Delegate.Combine(form.PrimaryValidator, new Func<string, bool>(this.TryAddGroup));
             form.ShowDialog();
+            form.Dispose();
         }
 
         private bool TryAddGroup(string name)
@@ -132,6 +133,7 @@ namespace CronScheduler
             LoginForm form = new LoginForm(GetText(2406), GetText(2370), text);
             form.FallbackValidator = (Func<string, bool>)Delegate.Combine(form.FallbackValidator, new Func<string, bool>(this.RenameGroup));
             form.ShowDialog();
+            form.Dispose();
         }
 
         public bool RenameGroup(string newName)
@@ -197,7 +199,8 @@ namespace CronScheduler
         private void CronListView_SelectedIndexChanged(object sender, EventArgs e)
         {
             bool hasSelection = this.cronListView.SelectedItems.Count > 0;
-            this.saveButton.Enabled = this.deleteCronMenuItem.Enabled = this.addCronMenuItem.Enabled = hasSelection;
+            this.saveButton.Enabled = this.deleteCronMenuItem.Enabled = hasSelection;
+            this.addCronMenuItem.Enabled = hasSelection || this.groupListBox.SelectedItem != null;
             // With several rows selected, Save and Delete stay enabled but the editors keep their
             // old values. They are only filled when exactly one row is selected.
             if (this.cronListView.SelectedItems.Count != 1)
@@ -295,7 +298,10 @@ namespace CronScheduler
         private void AddCronMenuItem_Click(object sender, EventArgs e)
         {
             List<int> jobIds = new List<int>();
-            new JobMonitor.JobTreeForm(jobIds).ShowDialog();
+            using (JobMonitor.JobTreeForm form = new JobMonitor.JobTreeForm(jobIds))
+            {
+                form.ShowDialog();
+            }
             if (jobIds.Count <= 0)
             {
                 return;

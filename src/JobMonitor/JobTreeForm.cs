@@ -65,9 +65,7 @@ namespace JobMonitor
             {
                 if (node.Checked)
                 {
-                    // Node text is rebuilt into an id by parsing it back out, so a job name
-                    // containing the opening separator would make ExtractId start too early and
-                    // int.Parse throw.
+                    // Node text is rebuilt into an id by parsing it back out of the node's end.
                     int id = int.Parse(ExtractId(node.Text));
 
                     selectedJobIds.Add(id);
@@ -78,7 +76,8 @@ namespace JobMonitor
         public static string ExtractId(string text)
         {
             // Returns an empty string when either separator is missing.
-            int start = text.IndexOf(StringResources.Strings.UwqqFaZAWN(36));
+            // The id follows the last opening separator, so a job name may contain one too.
+            int start = text.LastIndexOf(StringResources.Strings.UwqqFaZAWN(36));
             string result = "";
 
             if (start > -1)

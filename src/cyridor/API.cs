@@ -11,10 +11,14 @@ namespace cyridor
         {
             var frmplan = new CronScheduler.MainForm();
             frmplan.ShowDialog();
+            frmplan.Dispose();
         }
         static public void ShowLogForm()
         {
-            new Reporting.Ui.MainForm().ShowDialog();
+            using (var frmlog = new Reporting.Ui.MainForm())
+            {
+                frmlog.ShowDialog();
+            }
         }
         static public void StartApp()
         {
