@@ -111,7 +111,7 @@ public class DialogTests
 {
     public DialogTests()
     {
-        TestDb.Open(nameof(DialogTests), "Backup", "Report" + StringResources.Strings.UwqqFaZAWN(36) + "daily");
+        TestDb.Open(nameof(DialogTests), "Backup", "Report" + StringResources.Strings.Get(36) + "daily");
     }
 
     [Fact]

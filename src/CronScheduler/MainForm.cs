@@ -795,7 +795,7 @@ namespace CronScheduler
 
         internal static string GetText(int id)
         {
-            return StringResources.Strings.UwqqFaZAWN(id);
+            return StringResources.Strings.Get(id);
         }
     }
 }

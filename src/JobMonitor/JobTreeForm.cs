@@ -47,7 +47,7 @@ namespace JobMonitor
             foreach (int jobId in jobIds)
             {
                 IJob job = JobManager.JobList[jobId];
-                TreeNode node = new TreeNode(job.JobName + StringResources.Strings.UwqqFaZAWN(36) + job.JobId + StringResources.Strings.UwqqFaZAWN(48));
+                TreeNode node = new TreeNode(job.JobName + StringResources.Strings.Get(36) + job.JobId + StringResources.Strings.Get(48));
 
                 jobTreeView.Nodes.Add(node);
             }
@@ -77,17 +77,17 @@ namespace JobMonitor
         {
             // Returns an empty string when either separator is missing.
             // The id follows the last opening separator, so a job name may contain one too.
-            int start = text.LastIndexOf(StringResources.Strings.UwqqFaZAWN(36));
+            int start = text.LastIndexOf(StringResources.Strings.Get(36));
             string result = "";
 
             if (start > -1)
             {
-                int end = text.IndexOf(StringResources.Strings.UwqqFaZAWN(48), start);
+                int end = text.IndexOf(StringResources.Strings.Get(48), start);
 
                 if (end > start)
                 {
                     // Skips a fixed 4 characters after the opening separator, so the separator
-                    // from UwqqFaZAWN(36) must be exactly 4 characters long; anything else cuts or
+                    // from Strings.Get(36) must be exactly 4 characters long; anything else cuts or
                     // pads the number.
                     result = text.Substring(start + 4, end - start - 4);
                 }
@@ -123,7 +123,7 @@ namespace JobMonitor
             SuspendLayout();
             splitContainer.Dock = DockStyle.Fill;
             splitContainer.Location = new Point(0, 0);
-            splitContainer.Name = StringResources.Strings.UwqqFaZAWN(54);
+            splitContainer.Name = StringResources.Strings.Get(54);
             splitContainer.Orientation = Orientation.Horizontal;
             splitContainer.Panel1.Controls.Add(jobTreeView);
             splitContainer.Panel2.Controls.Add(showAllCheckBox);
@@ -134,22 +134,22 @@ namespace JobMonitor
             jobTreeView.CheckBoxes = true;
             jobTreeView.Dock = DockStyle.Fill;
             jobTreeView.Location = new Point(0, 0);
-            jobTreeView.Name = StringResources.Strings.UwqqFaZAWN(88);
+            jobTreeView.Name = StringResources.Strings.Get(88);
             jobTreeView.Size = new Size(264, 401);
             jobTreeView.TabIndex = 0;
             showAllCheckBox.AutoSize = true;
             showAllCheckBox.Location = new Point(12, 8);
-            showAllCheckBox.Name = StringResources.Strings.UwqqFaZAWN(104);
+            showAllCheckBox.Name = StringResources.Strings.Get(104);
             showAllCheckBox.Size = new Size(96, 16);
             showAllCheckBox.TabIndex = 1;
-            showAllCheckBox.Text = StringResources.Strings.UwqqFaZAWN(126);
+            showAllCheckBox.Text = StringResources.Strings.Get(126);
             showAllCheckBox.UseVisualStyleBackColor = true;
             showAllCheckBox.CheckedChanged += new EventHandler(ShowAllCheckBox_CheckedChanged);
             okButton.Location = new Point(179, 3);
-            okButton.Name = StringResources.Strings.UwqqFaZAWN(142);
+            okButton.Name = StringResources.Strings.Get(142);
             okButton.Size = new Size(75, 23);
             okButton.TabIndex = 0;
-            okButton.Text = StringResources.Strings.UwqqFaZAWN(156);
+            okButton.Text = StringResources.Strings.Get(156);
             okButton.UseVisualStyleBackColor = true;
             okButton.Click += new EventHandler(OkButton_Click);
 
@@ -157,10 +157,10 @@ namespace JobMonitor
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(264, 436);
             Controls.Add(splitContainer);
-            Name = StringResources.Strings.UwqqFaZAWN(164);
+            Name = StringResources.Strings.Get(164);
             ShowIcon = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = StringResources.Strings.UwqqFaZAWN(192);
+            Text = StringResources.Strings.Get(192);
             splitContainer.Panel1.ResumeLayout(false);
             splitContainer.Panel2.ResumeLayout(false);
             splitContainer.Panel2.PerformLayout();

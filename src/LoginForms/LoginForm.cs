@@ -20,7 +20,7 @@ namespace LoginForms
 			string input = ((string)GetControlText(inputTextBox)).Trim();
 			if (AreStringsEqual(input, ""))
 			{
-				MessageBox.Show(promptLabel.Text + StringResources.Strings.UwqqFaZAWN(3448));
+				MessageBox.Show(promptLabel.Text + StringResources.Strings.Get(3448));
 				return;
 			}
 			if (PrimaryValidator != null && PrimaryValidator(input))
@@ -51,19 +51,19 @@ namespace LoginForms
 			this.SuspendLayout();
 			this.promptLabel.AutoSize = true;
 			SetControlLocation(this.promptLabel, new Point(21, 22));
-			this.promptLabel.Name = StringResources.Strings.UwqqFaZAWN(374);
+			this.promptLabel.Name = StringResources.Strings.Get(374);
 			this.promptLabel.Size = new Size(41, 12);
 			this.promptLabel.TabIndex = 0;
-			SetControlText(this.promptLabel, StringResources.Strings.UwqqFaZAWN(2370));
+			SetControlText(this.promptLabel, StringResources.Strings.Get(2370));
 			this.inputTextBox.Location = new Point(84, 19);
-			this.inputTextBox.Name = StringResources.Strings.UwqqFaZAWN(3460);
+			this.inputTextBox.Name = StringResources.Strings.Get(3460);
 			this.inputTextBox.Size = new Size(199, 21);
 			this.inputTextBox.TabIndex = 1;
 			this.okButton.Location = new Point(130, 55);
-			this.okButton.Name = StringResources.Strings.UwqqFaZAWN(3022);
+			this.okButton.Name = StringResources.Strings.Get(3022);
 			this.okButton.Size = new Size(75, 23);
 			this.okButton.TabIndex = 2;
-			this.okButton.Text = StringResources.Strings.UwqqFaZAWN(3478);
+			this.okButton.Text = StringResources.Strings.Get(3478);
 			SetUseVisualStyleBackColor(this.okButton, true);
 			this.okButton.Click += this.OkButton_Click;
 			this.AutoScaleDimensions = new SizeF(6f, 12f);
@@ -74,10 +74,10 @@ namespace LoginForms
 			this.Controls.Add(this.promptLabel);
 			this.MaximizeBox = false;
 			SetMinimizeBox(this, false);
-			SetControlName(this, StringResources.Strings.UwqqFaZAWN(3486));
+			SetControlName(this, StringResources.Strings.Get(3486));
 			this.ShowIcon = false;
 			this.StartPosition = FormStartPosition.CenterParent;
-			SetControlText(this, StringResources.Strings.UwqqFaZAWN(3500));
+			SetControlText(this, StringResources.Strings.Get(3500));
 			ResumeControlLayout(this, false);
 			this.PerformLayout();
 		}

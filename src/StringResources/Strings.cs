@@ -20,10 +20,5 @@ namespace StringResources
                 default: return "{" + id + "}";
             }
         }
-
-        public static string UwqqFaZAWN(int id)
-        {
-            return Get(id);
-        }
     }
 }
