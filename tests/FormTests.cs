@@ -82,7 +82,7 @@ public class PlanFormTests
         Ui.Get<RadioButton>(form, "typeDayRadioButton").Checked = true;
         Ui.Get<NumericUpDown>(form, "intervalUpDown").Value = 5;
         Ui.Get<CheckBox>(form, "enabledCheckBox").Checked = false;
-        Ui.Click(form, "iyaUGf1tP3");
+        Ui.Click(form, "SaveButton_Click");
         Assert.Equal("Days", list.Items[0].SubItems[3].Text);
         TestDb.Reload();
         ICron saved = CronManager.CronList[cron.CronId];
@@ -93,7 +93,7 @@ public class PlanFormTests
         string shown = null;
         using (Ui.AnswerNextDialog(dialog => { shown = dialog.Controls.Cast<Control>().Last().Text; Ui.ClickOk(dialog); }))
         {
-            Ui.Click(form, "iyaUGf1tP3");
+            Ui.Click(form, "SaveButton_Click");
         }
         Assert.NotNull(shown);
         Assert.Equal("Days", list.Items[0].SubItems[3].Text);

@@ -430,7 +430,7 @@ namespace CronScheduler
         /// <summary>
         /// Saves the editors' values into every selected cron, stopping at the first failed save.
         /// </summary>
-        private void iyaUGf1tP3(object sender, EventArgs e)
+        private void SaveButton_Click(object sender, EventArgs e)
         {
             foreach (ListViewItem item in this.cronListView.SelectedItems)
             {
@@ -659,7 +659,7 @@ namespace CronScheduler
             this.saveButton.TabIndex = 39;
             this.saveButton.Text = GetText(3040);
             this.saveButton.UseVisualStyleBackColor = true;
-            this.saveButton.Click += new EventHandler(this.iyaUGf1tP3);
+            this.saveButton.Click += new EventHandler(this.SaveButton_Click);
             this.enabledCheckBox.AutoSize = true;
             this.enabledCheckBox.Checked = true;
             this.enabledCheckBox.CheckState = CheckState.Checked;
