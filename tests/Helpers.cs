@@ -20,6 +20,16 @@ static class TestDb
     /// </summary>
     public static void Open(string name, params string[] jobNames)
     {
+        // An earlier test may have started the scheduler's timer: no tick may run the earlier
+        // crons against this database.
+        lock (typeof(CronManager).GetField("tickLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+        {
+            OpenBetweenTicks(name, jobNames);
+        }
+    }
+
+    private static void OpenBetweenTicks(string name, string[] jobNames)
+    {
         DbConfig.DbFile = Path.Combine(Path.GetTempPath(), name + ".db");
         File.Delete(DbConfig.DbFile);
         DbConfig.InitializeSqliteDBConfig(SQLiteConnection.CreateFile);
