@@ -167,7 +167,7 @@ namespace CronScheduler
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            List<string> groups = CronManager.GetGronGroups();
+            List<string> groups = CronManager.GetCronGroups();
             // Groups that have crons come from CronManager. Empty groups from earlier in this
             // process are added without duplicates, then all are sorted.
             foreach (string name in CronGroupNames)
@@ -404,7 +404,7 @@ namespace CronScheduler
             {
                 names.Add(entry.ToString());
             }
-            foreach (string name in CronManager.GetGronGroups())
+            foreach (string name in CronManager.GetCronGroups())
             {
                 names.Remove(name);
             }

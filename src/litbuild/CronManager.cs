@@ -51,7 +51,7 @@ namespace litbuild
             }
         }
 
-        public static List<string> GetGronGroups()
+        public static List<string> GetCronGroups()
         {
             lock (listLock)
             {
