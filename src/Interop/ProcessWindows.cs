@@ -28,9 +28,9 @@ namespace Interop
             AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
         }
 
-        public static void OnUnhandledException(object o, UnhandledExceptionEventArgs v)
+        public static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            if (v.ExceptionObject is Exception ex)
+            if (e.ExceptionObject is Exception ex)
             {
                 MessageBox.Show(ex.Message + "\n\n" + ex.StackTrace
                         ,"发生了未知错误!"
@@ -40,9 +40,9 @@ namespace Interop
             }
 
         }
-        public static void OnThreadException(object o, ThreadExceptionEventArgs v)
+        public static void OnThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            MessageBox.Show(v.Exception.Message + "\n\n" + v.Exception.StackTrace
+            MessageBox.Show(e.Exception.Message + "\n\n" + e.Exception.StackTrace
                     , "错误"
                     , MessageBoxButtons.OK
                     , MessageBoxIcon.Error

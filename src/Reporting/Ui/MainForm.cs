@@ -40,10 +40,10 @@ namespace Reporting.Ui {
         comboBox.Items.AddRange( JobManager.JobList.Values.ToArray());
       }
 
-    private void splitContainerPanel1_Paint( object o, PaintEventArgs v) {
+    private void splitContainerPanel1_Paint( object sender, PaintEventArgs e) {
       }
 
-    private void buttonQuery_Click( object o, EventArgs v) {
+    private void buttonQuery_Click( object sender, EventArgs e) {
       listView.Items.Clear();
       IJob chosen = comboBox.SelectedItem as IJob;
       foreach ( Stats stats in Stats.Query( chosen?.JobId, dateTimePickerStart.Value, dateTimePickerEnd.Value)) {
@@ -58,11 +58,11 @@ namespace Reporting.Ui {
     /// <summary>
     /// Disposes the designer container only when called from Dispose(), not from the finalizer.
     /// </summary>
-    protected override void Dispose( bool o) {
-      if ( o && components != null) {
+    protected override void Dispose( bool disposing) {
+      if ( disposing && components != null) {
         components.Dispose();
       }
-      base.Dispose( o);
+      base.Dispose( disposing);
     }
 
     /// <summary>
