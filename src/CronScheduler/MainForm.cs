@@ -110,7 +110,7 @@ namespace CronScheduler
             LoginForm form = new LoginForm(GetText(2358), GetText(2370), string.Empty);
             // A Func delegate combined this way returns the result of its last invocation, so
             // TryAddGroup's true or false decides whether the dialog accepts the name.
-            form.PrimaryValidator = (Func<string, bool>)Delegate.Combine(form.PrimaryValidator, new Func<string, bool>(this.TryAddGroup));
+            form.PrimaryValidator += this.TryAddGroup;
             form.ShowDialog();
             form.Dispose();
         }
@@ -131,7 +131,7 @@ namespace CronScheduler
         {
             string text = this.groupListBox.Text;
             LoginForm form = new LoginForm(GetText(2406), GetText(2370), text);
-            form.FallbackValidator = (Func<string, bool>)Delegate.Combine(form.FallbackValidator, new Func<string, bool>(this.RenameGroup));
+            form.FallbackValidator += this.RenameGroup;
             form.ShowDialog();
             form.Dispose();
         }

@@ -17,7 +17,7 @@ namespace LoginForms
 
 		private void OkButton_Click(object sender, EventArgs e)
 		{
-			string input = ((string)GetControlText(inputTextBox)).Trim();
+			string input = GetControlText(inputTextBox).Trim();
 			if (AreStringsEqual(input, ""))
 			{
 				MessageBox.Show(promptLabel.Text + StringResources.Strings.Get(3448));
@@ -82,9 +82,9 @@ namespace LoginForms
 			this.PerformLayout();
 		}
 
-		internal static void SetControlText(object control, object text)
+		internal static void SetControlText(Control control, string text)
 		{
-			((Control)control).Text = (string)text;
+			control.Text = text;
 		}
 
 		internal static bool IsInstanceNull()
@@ -97,49 +97,49 @@ namespace LoginForms
 			return LoginForm.instance;
 		}
 
-		internal static object GetControlText(object control)
+		internal static string GetControlText(Control control)
 		{
-			return ((Control)control).Text;
+			return control.Text;
 		}
 
-		internal static bool AreStringsEqual(object left, object right)
+		internal static bool AreStringsEqual(string left, string right)
 		{
-			return (string)left == (string)right;
+			return left == right;
 		}
 
-		internal static void SetControlLocation(object control, Point location)
+		internal static void SetControlLocation(Control control, Point location)
 		{
-			((Control)control).Location = location;
+			control.Location = location;
 		}
 
-		internal static void SetUseVisualStyleBackColor(object button, bool value)
+		internal static void SetUseVisualStyleBackColor(ButtonBase button, bool value)
 		{
-			((ButtonBase)button).UseVisualStyleBackColor = value;
+			button.UseVisualStyleBackColor = value;
 		}
 
-		internal static void SetFormClientSize(object form, Size size)
+		internal static void SetFormClientSize(Form form, Size size)
 		{
-			((Form)form).ClientSize = size;
+			form.ClientSize = size;
 		}
 
-		internal static void AddControl(object controls, object control)
+		internal static void AddControl(Control.ControlCollection controls, Control control)
 		{
-			((Control.ControlCollection)controls).Add((Control)control);
+			controls.Add(control);
 		}
 
-		internal static void SetMinimizeBox(object form, bool value)
+		internal static void SetMinimizeBox(Form form, bool value)
 		{
-			((Form)form).MinimizeBox = value;
+			form.MinimizeBox = value;
 		}
 
-		internal static void SetControlName(object control, object name)
+		internal static void SetControlName(Control control, string name)
 		{
-			((Control)control).Name = (string)name;
+			control.Name = name;
 		}
 
-		internal static void ResumeControlLayout(object control, bool performLayout)
+		internal static void ResumeControlLayout(Control control, bool performLayout)
 		{
-			((Control)control).ResumeLayout(performLayout);
+			control.ResumeLayout(performLayout);
 		}
 
 		public Func<string, bool> PrimaryValidator;

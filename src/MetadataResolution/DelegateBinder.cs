@@ -13,7 +13,7 @@ namespace MetadataResolution
 			{
 				FieldInfo fieldInfo = fields[i];
 				MethodInfo methodInfo = (MethodInfo)ResolveMethodByToken(DelegateBinder.OwnerModule, fieldInfo.MetadataToken + 100663296);
-				fieldInfo.SetValue(null, (MulticastDelegate)CreateDelegateFromMethod(type, methodInfo));
+				fieldInfo.SetValue(null, CreateDelegateFromMethod(type, methodInfo));
 			}
 		}
 
@@ -28,19 +28,19 @@ namespace MetadataResolution
 			DelegateBinder.OwnerModule = TypeOf(typeof(DelegateBinder).TypeHandle).Assembly.ManifestModule;
 		}
 
-		internal static Type ResolveTypeByToken(object module, int token)
+		internal static Type ResolveTypeByToken(Module module, int token)
 		{
-			return ((Module)module).ResolveType(token);
+			return module.ResolveType(token);
 		}
 
-		internal static object ResolveMethodByToken(object module, int token)
+		internal static MethodBase ResolveMethodByToken(Module module, int token)
 		{
-			return ((Module)module).ResolveMethod(token);
+			return module.ResolveMethod(token);
 		}
 
-		internal static object CreateDelegateFromMethod(Type type, object method)
+		internal static Delegate CreateDelegateFromMethod(Type type, MethodInfo method)
 		{
-			return Delegate.CreateDelegate(type, (MethodInfo)method);
+			return Delegate.CreateDelegate(type, method);
 		}
 
 		internal static bool IsInstanceNull()
