@@ -325,7 +325,6 @@ namespace CronScheduler
             {
                 ICron cron = Config.GetICron();
                 cron.JobId = jobId;
-                cron.Interval = 20;
                 cron.CronType = CronType.Date;
                 cron.CronGroup = group;
                 cron.Interval = 2;

@@ -18,7 +18,6 @@ namespace JobMonitor
         public JobTreeForm(List<int> jobIds)
         {
             InitializeComponent();
-            selectedJobIds = new List<int>();
             // The caller's list is kept by reference, so clearing and adding on OK changes the
             // caller's own list; it must not be null.
             selectedJobIds = jobIds;
@@ -29,7 +28,7 @@ namespace JobMonitor
         {
             // Rebuilding from scratch drops all check marks whenever the filter is toggled.
             jobTreeView.Nodes.Clear();
-            List<int> jobIds = JobManager.JobList.Keys.ToArray().ToList();
+            List<int> jobIds = JobManager.JobList.Keys.ToList();
 
             if (!showAll)
             {
@@ -54,8 +53,7 @@ namespace JobMonitor
         }
         private void ShowAllCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            bool showAll = showAllCheckBox.Checked;
-            LoadJobs(showAll);
+            LoadJobs(showAllCheckBox.Checked);
         }
 
         private void OkButton_Click(object sender, EventArgs e)
@@ -66,9 +64,7 @@ namespace JobMonitor
                 if (node.Checked)
                 {
                     // Node text is rebuilt into an id by parsing it back out of the node's end.
-                    int id = int.Parse(ExtractId(node.Text));
-
-                    selectedJobIds.Add(id);
+                    selectedJobIds.Add(int.Parse(ExtractId(node.Text)));
                 }
             }
             Close();
