@@ -24,25 +24,20 @@ static class TestDb
         // crons against this database.
         lock (typeof(CronManager).GetField("tickLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
         {
-            OpenBetweenTicks(name, jobNames);
+            DbConfig.DbFile = Path.Combine(Path.GetTempPath(), name + ".db");
+            File.Delete(DbConfig.DbFile);
+            DbConfig.InitializeSqliteDBConfig(SQLiteConnection.CreateFile);
+            Config.GetIJob = () => new Job();
+            Config.GetIGroup = () => new Group();
+            Config.GetIPost = () => new Post();
+            Config.GetICron = () => new Cron();
+            Config.GetStats = () => new Stats();
+            foreach (string jobName in jobNames)
+            {
+                DbConfig.Execute("INSERT INTO Job (JobName) VALUES (@p0)", jobName);
+            }
+            Reload();
         }
-    }
-
-    private static void OpenBetweenTicks(string name, string[] jobNames)
-    {
-        DbConfig.DbFile = Path.Combine(Path.GetTempPath(), name + ".db");
-        File.Delete(DbConfig.DbFile);
-        DbConfig.InitializeSqliteDBConfig(SQLiteConnection.CreateFile);
-        Config.GetIJob = () => new Job();
-        Config.GetIGroup = () => new Group();
-        Config.GetIPost = () => new Post();
-        Config.GetICron = () => new Cron();
-        Config.GetStats = () => new Stats();
-        foreach (string jobName in jobNames)
-        {
-            DbConfig.Execute("INSERT INTO Job (JobName) VALUES (@p0)", jobName);
-        }
-        Reload();
     }
 
     public static void Reload()
